@@ -138,6 +138,7 @@ public class Apples : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
 
@@ -154,6 +155,7 @@ public class Apples : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -168,6 +170,7 @@ public class Apples : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -182,6 +185,7 @@ public class Apples : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }

@@ -146,6 +146,7 @@ public class Aquarium : MonoBehaviour
         if (rightA1 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA1 == false)
@@ -160,6 +161,7 @@ public class Aquarium : MonoBehaviour
         if (rightA2 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA2 == false)
@@ -174,6 +176,7 @@ public class Aquarium : MonoBehaviour
         if (rightA3 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA3 == false)
@@ -188,6 +191,7 @@ public class Aquarium : MonoBehaviour
         if (rightA4 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA4 == false)

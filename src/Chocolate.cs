@@ -116,6 +116,7 @@ public class Chocolate : MonoBehaviour
         if (rightA1 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             // Set only on a correct answer. Score is static, so the flag outlives this scene.
             Score.ChocoCakeMade = true;
             StartCoroutine(ShowMessage("Correct!", 2));
@@ -132,6 +133,7 @@ public class Chocolate : MonoBehaviour
         if (rightA2 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             Score.ChocoCakeMade = true;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
@@ -147,6 +149,7 @@ public class Chocolate : MonoBehaviour
         if (rightA3 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             Score.ChocoCakeMade = true;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
@@ -162,6 +165,7 @@ public class Chocolate : MonoBehaviour
         if (rightA4 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             Score.ChocoCakeMade = true;
             StartCoroutine(ShowMessage("Correct!", 2));
         }

@@ -39,9 +39,8 @@ public class LawnMowing : MonoBehaviour
             GasCanisterSize = 5;
         else
             GasCanisterSize = 3;
-        // The division happens in integers before the result is stored as a float, so for example
-        // 20*25/80 = 500/80 gives 6, not 6.25.
-        Result = (LawnSize1 * LawnSize2) / GasEff;
+        // The division keeps the fraction, so for example 20*25/80 = 500/80 gives 6.25 litres.
+        Result = (LawnSize1 * LawnSize2) / (float)GasEff;
         // This rounds the canister count up. For 7 l in 3 l cans, Gas starts at 2; since 2 < 7/3 ≈
         // 2.33 it becomes 3. For 6 l in 3 l cans it stays at 2.
         Gas = (int)Result / GasCanisterSize;
@@ -144,6 +143,7 @@ public class LawnMowing : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
 
@@ -160,6 +160,7 @@ public class LawnMowing : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -174,6 +175,7 @@ public class LawnMowing : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -188,6 +190,7 @@ public class LawnMowing : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }

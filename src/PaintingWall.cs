@@ -33,9 +33,9 @@ public class PaintingWall : MonoBehaviour
         TheNumberTwo = UnityEngine.Random.Range(1, 10);
         TheNumberThree = UnityEngine.Random.Range(3, 10);
         TheNumberFour = UnityEngine.Random.Range(3, 5);
-        // The factor 2 counts both sides of the wall. The expression is all integers, so 5*7*2/4 =
-        // 70/4 gives 17 before it is stored in the float.
-        literes = TheNumber * TheNumberTwo * 2 / TheNumberThree;
+        // The factor 2 counts both sides of the wall. The division keeps the fraction, so 5*7*2/4 =
+        // 70/4 gives 17.5.
+        literes = TheNumber * TheNumberTwo * 2 / (float)TheNumberThree;
         // This rounds litres up to a whole number whenever literes has a fractional part.
         if ((float)literes > (int)literes)
         {
@@ -148,6 +148,7 @@ public class PaintingWall : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
 
@@ -164,6 +165,7 @@ public class PaintingWall : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -178,6 +180,7 @@ public class PaintingWall : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -192,6 +195,7 @@ public class PaintingWall : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }

@@ -128,6 +128,7 @@ public class ParkBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
 
@@ -144,6 +145,7 @@ public class ParkBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -158,6 +160,7 @@ public class ParkBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -172,6 +175,7 @@ public class ParkBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }

@@ -120,6 +120,7 @@ public class PlanksForPoarch : MonoBehaviour
         if (rightA1 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA1 == false)
@@ -134,6 +135,7 @@ public class PlanksForPoarch : MonoBehaviour
         if (rightA2 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA2 == false)
@@ -148,6 +150,7 @@ public class PlanksForPoarch : MonoBehaviour
         if (rightA3 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA3 == false)
@@ -162,6 +165,7 @@ public class PlanksForPoarch : MonoBehaviour
         if (rightA4 == true)
         {
             Score.cash += 10;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
         else if (rightA4 == false)

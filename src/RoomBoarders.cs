@@ -131,6 +131,7 @@ public class RoomBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
 
@@ -147,6 +148,7 @@ public class RoomBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -161,6 +163,7 @@ public class RoomBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
@@ -175,6 +178,7 @@ public class RoomBoarders : MonoBehaviour
         else
         {
             Score.cash += 10.0f;
+            Score.score += 1;
             StartCoroutine(ShowMessage("Correct!", 2));
         }
     }
