@@ -15,7 +15,7 @@ public class GameOver : MonoBehaviour
     void Start()
     {
         // This is the percentage of maxpoints that the player earned.
-        scorepercent = (Score.score / Score.maxpoints) * 100.0f;
+        scorepercent = Score.score * 100.0f / Score.maxpoints;
         // The worst outcome is the default, used for 30 % or less. Each nested check below
         // replaces the message with a better one.
         Message = "Your parents found out about the party, the house was a complete mess, you didn't do any of your chores, you were grounded for life!";
@@ -54,6 +54,13 @@ public class GameOver : MonoBehaviour
     }
     public void ReturnToMainMenu()
     {
+        // A new game starts from the session's first values.
+        Score.cash = 100;
+        Score.score = 0;
+        Score.maxpoints = 0;
+        Score.ChocoCakeMade = false;
+        PreTaskText.ScenesM.Clear();
+        PreTaskText.roundsplayed = 0;
         SceneManager.LoadScene(0);
     }
 }

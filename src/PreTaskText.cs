@@ -18,12 +18,12 @@ public class PreTaskText : MonoBehaviour
     int Skaitlis, amount;
     public static float roundswant = 1;
     public static bool hardmode = false;
-    private int roundsplayed = 0;
+    public static int roundsplayed = 0;
     private void Start()
     {
-        // Cash below zero sends the player to scene 11. LoadScene takes effect only after this
-        // frame, so the rest of Start still runs.
-        if (Score.cash < 0)
+        // Cash below zero, or the chosen rounds played once the list has run out, sends the player
+        // to scene 11. LoadScene takes effect only after this frame, so the rest of Start still runs.
+        if (Score.cash < 0 || (ScenesM.Count == 0 && roundsplayed >= roundswant))
         {
             SceneManager.LoadScene(11);
         }
@@ -31,8 +31,8 @@ public class PreTaskText : MonoBehaviour
         {
             GenerateListForScenes();
         }
-        // With one entry left, Range(0, 0) returns 0.
-        Skaitlis = UnityEngine.Random.Range(0, ScenesM.Count - 1);
+        // Draws from the whole list; with one entry left, Range(0, 1) returns 0.
+        Skaitlis = UnityEngine.Random.Range(0, ScenesM.Count);
         index = ScenesM[Skaitlis];
         ScenesM.RemoveAt(Skaitlis);
         // Each case is the build index of a task scene. Any index outside 3..10 shows "ERROR".
@@ -70,7 +70,8 @@ public class PreTaskText : MonoBehaviour
     }
     public void CountinueGame()
     {
-        // Loads the scene drawn in Start.
+        // Loads the scene drawn in Start, which counts towards the points to be had.
+        Score.maxpoints += 1;
         SceneManager.LoadScene(index);
     }
     void GenerateListForScenes()
@@ -81,6 +82,5 @@ public class PreTaskText : MonoBehaviour
             ScenesM.Add(i);
         }
         roundsplayed += 1;
-        Start();
     }
 }

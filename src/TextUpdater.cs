@@ -20,6 +20,7 @@ public class TextUpdater : MonoBehaviour
     public void OnValueChanged(float GWants)
     {
         GamesNowWant = GWants;
+        PreTaskText.roundswant = GWants;
     }
 
 

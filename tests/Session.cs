@@ -22,6 +22,7 @@ public abstract class Session
         Score.ChocoCakeMade = false;
         PreTaskText.ScenesM.Clear();
         PreTaskText.roundswant = 1;
+        PreTaskText.roundsplayed = 0;
         PreTaskText.hardmode = false;
         Engine.QuitRequested = false;
         Random.InitState(1);

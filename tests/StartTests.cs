@@ -21,6 +21,7 @@ public class StartTests : Session
         Program.Open(1);
         Do("OnValueChanged 3", "HardModeTick true");
         Assert.Equal("3", Text("Rounds"));
+        Assert.Equal(3, PreTaskText.roundswant);
         Assert.True(PreTaskText.hardmode);
     }
 
