@@ -12,6 +12,7 @@ public class GameTests : Session
         for (int visit = 0; visit < 8; visit++)
         {
             Program.Open(2);
+            Do("wait 1");
             string prompt = Text("info");
             Do("CountinueGame");
             Assert.Contains(topics[Scene - 3], prompt);
