@@ -78,7 +78,8 @@ public static class Program
             }
             return null;
         }
-        TMP_Dropdown dropdown = Find(argument) == null ? null : Find(argument).GetComponent<TMP_Dropdown>();
+        GameObject target = Find(argument);
+        TMP_Dropdown dropdown = target == null ? null : target.GetComponent<TMP_Dropdown>();
         if (verb == "pick" && dropdown != null && int.TryParse(rest, NumberStyles.Integer, CultureInfo.InvariantCulture, out choice))
         {
             dropdown.value = choice;
