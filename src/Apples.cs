@@ -21,6 +21,8 @@ public class Apples : MonoBehaviour
     public int Boxsize1, Boxsize2, Box, Applesinbox,Apple, BoxAmount;
     int a1, a2, a3, a4, Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     void Start()
     {
@@ -54,7 +56,7 @@ public class Apples : MonoBehaviour
 
     void Update()
     {
-        if (Timer.timeValue == 0.0f)
+        if (Timer.timeValue == 0.0f && !ended)
             StartCoroutine(ShowMessage("You ran out of time!", 2));
     }
 
@@ -83,17 +85,17 @@ public class Apples : MonoBehaviour
                 Generator.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a1 = BoxAmount + Generator[Skaitlis];
         // Each chosen offset is removed, which keeps the wrong answers distinct.
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a2 = BoxAmount + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a3 = BoxAmount + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a4 = BoxAmount + Generator[Skaitlis];
         // The values 1..4 each map to a case, so exactly one right flag is set.
         Skaitlis = Random.Range(1, 5);
@@ -130,6 +132,8 @@ public class Apples : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == false)
         {
             Score.cash -= 10.0f;
@@ -147,6 +151,8 @@ public class Apples : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == false)
         {
             Score.cash -= 10.0f;
@@ -162,6 +168,8 @@ public class Apples : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == false)
         {
             Score.cash -= 10.0f;
@@ -177,6 +185,8 @@ public class Apples : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == false)
         {
             Score.cash -= 10.0f;
@@ -195,6 +205,7 @@ public class Apples : MonoBehaviour
     /// </summary>
     IEnumerator ShowMessage(string message, float delay)
     {
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

@@ -29,6 +29,8 @@ public class Aquarium : MonoBehaviour
     public int s=0;
     private int a1, a11, a2, a21, a3, a31, a4, a41,Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
      void Start()
      {
         popupmessage.enabled = false;
@@ -68,7 +70,7 @@ public class Aquarium : MonoBehaviour
     private void Update()
     {
         // Timer clamps timeValue to exactly 0, which is what lets this equality match.
-        if (Timer.timeValue == 0)
+        if (Timer.timeValue == 0 && !ended)
         {
             StartCoroutine(ShowMessage("You ran out of time!", 2));
         }
@@ -90,20 +92,20 @@ public class Aquarium : MonoBehaviour
                 WrongAnswers.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a1 = p + WrongAnswers[Skaitlis];
         a11 = s + WrongAnswers[Skaitlis];
         // Removing each drawn offset keeps the wrong answers different from one another.
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a2 = p + WrongAnswers[Skaitlis];
         a21 = s + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a3 = p + WrongAnswers[Skaitlis];
         a31 = s + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a4 = p + WrongAnswers[Skaitlis];
         // The same offset shifts both perimeter and area, so each wrong pair is off in both
         // values.
@@ -134,15 +136,18 @@ public class Aquarium : MonoBehaviour
                 rightA4 = true;
                 break;
         }
-        Button1.GetComponent<Text>().text = a1 + "m and " + a11 + "m2";
-        Button2.GetComponent<Text>().text = a2 + "m and " + a21 + "m2";
-        Button3.GetComponent<Text>().text = a3 + "m and " + a31 + "m2";
-        Button4.GetComponent<Text>().text = a4 + "m and " + a41 + "m2";
+        Button1.GetComponent<Text>().text = a1 + "cm and " + a11 + "cm2";
+        Button2.GetComponent<Text>().text = a2 + "cm and " + a21 + "cm2";
+        Button3.GetComponent<Text>().text = a3 + "cm and " + a31 + "cm2";
+        Button4.GetComponent<Text>().text = a4 + "cm and " + a41 + "cm2";
     }
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
-        // Every press, right or wrong, changes cash by 10 and ends the task through ShowMessage.
+        if (ended)
+            return;
+        // The first press, right or wrong, changes cash by 10 and ends the task through
+        // ShowMessage.
         if (rightA1 == true)
         {
             Score.cash += 10;
@@ -158,6 +163,8 @@ public class Aquarium : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == true)
         {
             Score.cash += 10;
@@ -173,6 +180,8 @@ public class Aquarium : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == true)
         {
             Score.cash += 10;
@@ -188,6 +197,8 @@ public class Aquarium : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == true)
         {
             Score.cash += 10;
@@ -202,6 +213,7 @@ public class Aquarium : MonoBehaviour
     } IEnumerator ShowMessage(string message, float delay)
     {
         // Shows the popup for delay seconds, then loads build index 2.
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

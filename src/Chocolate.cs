@@ -24,6 +24,8 @@ public class Chocolate : MonoBehaviour
 
     private int a1, a2, a3, a4,Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     void Start()
     {
@@ -48,7 +50,7 @@ public class Chocolate : MonoBehaviour
     } private void Update()
     {
         // Relies on Timer clamping timeValue to exactly 0.
-        if (Timer.timeValue == 0)
+        if (Timer.timeValue == 0 && !ended)
         {
             StartCoroutine(ShowMessage("You ran out of time!", 2));
         }
@@ -73,16 +75,16 @@ public class Chocolate : MonoBehaviour
                 WrongAnswers.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a1 = cbar + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a2 = cbar + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a3 = cbar + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a4 = cbar + WrongAnswers[Skaitlis];
         // Gives 1..4. One button gets cbar and the only true flag.
         Skaitlis = Random.Range(1, 5);
@@ -113,6 +115,8 @@ public class Chocolate : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == true)
         {
             Score.cash += 10;
@@ -130,6 +134,8 @@ public class Chocolate : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == true)
         {
             Score.cash += 10;
@@ -146,6 +152,8 @@ public class Chocolate : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == true)
         {
             Score.cash += 10;
@@ -162,6 +170,8 @@ public class Chocolate : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == true)
         {
             Score.cash += 10;
@@ -177,6 +187,7 @@ public class Chocolate : MonoBehaviour
     } IEnumerator ShowMessage(string message, float delay)
     {
         // Shows the popup for delay seconds, then loads build index 2.
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One word-problem scene about mower fuel: the player picks how many fuel canisters are needed to
-/// mow a rectangular lawn. Any pick changes Score.cash by 10 and then loads scene 2.
+/// mow a rectangular lawn. The first pick changes Score.cash by 10 and then loads scene 2.
 /// </summary>
 public class LawnMowing : MonoBehaviour
 {
@@ -23,6 +23,8 @@ public class LawnMowing : MonoBehaviour
     int GasEff;
     int a1, a2, a3, a4, Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     void Start()
     {
@@ -57,7 +59,7 @@ public class LawnMowing : MonoBehaviour
     {
         // Once the shared timer reads exactly zero, the "out of time" message runs and the
         // coroutine returns to scene 2.
-        if (Timer.timeValue == 0.0f)
+        if (Timer.timeValue == 0.0f && !ended)
             StartCoroutine(ShowMessage("You ran out of time!", 2));
     }
     /// <summary>
@@ -87,17 +89,17 @@ public class LawnMowing : MonoBehaviour
                 Generator.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a1 = Gas + Generator[Skaitlis];
         // Each used offset is removed, which keeps the wrong answers apart from one another.
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a2 = Gas + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a3 = Gas + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a4 = Gas + Generator[Skaitlis];
         // The range 1..4 always lands on a switch case, so exactly one button holds Gas and has
         // its right flag set.
@@ -135,6 +137,8 @@ public class LawnMowing : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == false)
         {
             Score.cash -= 10.0f;
@@ -152,6 +156,8 @@ public class LawnMowing : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == false)
         {
             Score.cash -= 10.0f;
@@ -167,6 +173,8 @@ public class LawnMowing : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == false)
         {
             Score.cash -= 10.0f;
@@ -182,6 +190,8 @@ public class LawnMowing : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == false)
         {
             Score.cash -= 10.0f;
@@ -201,6 +211,7 @@ public class LawnMowing : MonoBehaviour
     /// </summary>
     IEnumerator ShowMessage(string message, float delay)
     {
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

@@ -23,6 +23,8 @@ public class PaintingWall : MonoBehaviour
     public int cans;
     int a1, a2, a3, a4, Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     void Start()
     {
@@ -63,7 +65,7 @@ public class PaintingWall : MonoBehaviour
     void Update()
     {
         // Once the shared timer hits exactly zero, the task ends with the timeout message.
-        if (Timer.timeValue == 0.0f)
+        if (Timer.timeValue == 0.0f && !ended)
             StartCoroutine(ShowMessage("You ran out of time!", 2));
     }
 
@@ -93,17 +95,17 @@ public class PaintingWall : MonoBehaviour
                 Generator.Add(Skaitlis);
             }
         }
-        Skaitlis = UnityEngine.Random.Range(0, Generator.Count - 1);
+        Skaitlis = UnityEngine.Random.Range(0, Generator.Count);
         a1 = cans + Generator[Skaitlis];
         // Removing the chosen offset stops two wrong buttons from showing the same number.
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = UnityEngine.Random.Range(0, Generator.Count - 1);
+        Skaitlis = UnityEngine.Random.Range(0, Generator.Count);
         a2 = cans + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = UnityEngine.Random.Range(0, Generator.Count - 1);
+        Skaitlis = UnityEngine.Random.Range(0, Generator.Count);
         a3 = cans + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = UnityEngine.Random.Range(0, Generator.Count - 1);
+        Skaitlis = UnityEngine.Random.Range(0, Generator.Count);
         a4 = cans + Generator[Skaitlis];
         // The values 1..4 match the four cases, so exactly one right flag is always set.
         Skaitlis = UnityEngine.Random.Range(1, 5);
@@ -140,6 +142,8 @@ public class PaintingWall : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == false)
         {
             Score.cash -= 10.0f;
@@ -157,6 +161,8 @@ public class PaintingWall : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == false)
         {
             Score.cash -= 10.0f;
@@ -172,6 +178,8 @@ public class PaintingWall : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == false)
         {
             Score.cash -= 10.0f;
@@ -187,6 +195,8 @@ public class PaintingWall : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == false)
         {
             Score.cash -= 10.0f;
@@ -205,6 +215,7 @@ public class PaintingWall : MonoBehaviour
     /// </summary>
     IEnumerator ShowMessage(string message, float delay)
     {
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

@@ -20,6 +20,8 @@ public class ParkBoarders : MonoBehaviour
     public int LawnSize1, LawnSize2, LawnSize3, LawnSize4, LawnSize5, Result;
     int a1, a2, a3, a4, Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     void Start()
     {
@@ -44,7 +46,7 @@ public class ParkBoarders : MonoBehaviour
     }
     void Update()
     {
-        if (Timer.timeValue == 0.0f)
+        if (Timer.timeValue == 0.0f && !ended)
             StartCoroutine(ShowMessage("You ran out of time!", 2));
     }
     /// <summary>
@@ -73,17 +75,17 @@ public class ParkBoarders : MonoBehaviour
                 Generator.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a1 = Result + Generator[Skaitlis];
         // Dropping each used offset keeps the wrong options different from each other.
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a2 = Result + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a3 = Result + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a4 = Result + Generator[Skaitlis];
         // Choosing 1..4 always hits a case, so exactly one button is right.
         Skaitlis = Random.Range(1, 5);
@@ -120,6 +122,8 @@ public class ParkBoarders : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == false)
         {
             Score.cash -= 10.0f;
@@ -137,6 +141,8 @@ public class ParkBoarders : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == false)
         {
             Score.cash -= 10.0f;
@@ -152,6 +158,8 @@ public class ParkBoarders : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == false)
         {
             Score.cash -= 10.0f;
@@ -167,6 +175,8 @@ public class ParkBoarders : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == false)
         {
             Score.cash -= 10.0f;
@@ -185,6 +195,7 @@ public class ParkBoarders : MonoBehaviour
     /// </summary>
     IEnumerator ShowMessage(string message, float delay)
     {
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

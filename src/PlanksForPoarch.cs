@@ -26,6 +26,8 @@ public class PlanksForPoarch : MonoBehaviour
     private int a1, a2, a3, a4,Skaitlis;
     float s;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict shows, so that the task ends only once.
+    bool ended;
     void Start()
     {
         popupmessage.enabled = false;
@@ -76,16 +78,16 @@ public class PlanksForPoarch : MonoBehaviour
                 WrongAnswers.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a1 = Planks + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a2 = Planks + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a3 = Planks + WrongAnswers[Skaitlis];
         WrongAnswers.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, WrongAnswers.Count - 1);
+        Skaitlis = Random.Range(0, WrongAnswers.Count);
         a4 = Planks + WrongAnswers[Skaitlis];
         // Gives 1..4. The chosen button is overwritten with Planks and gets the only true flag.
         Skaitlis = Random.Range(1, 5);
@@ -116,7 +118,10 @@ public class PlanksForPoarch : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
-        // Any press ends the task: cash changes by 10, the popup shows, then build index 2 loads.
+        if (ended)
+            return;
+        // The first press ends the task: cash changes by 10, the popup shows, then build index 2
+        // loads.
         if (rightA1 == true)
         {
             Score.cash += 10;
@@ -132,6 +137,8 @@ public class PlanksForPoarch : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == true)
         {
             Score.cash += 10;
@@ -147,6 +154,8 @@ public class PlanksForPoarch : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == true)
         {
             Score.cash += 10;
@@ -162,6 +171,8 @@ public class PlanksForPoarch : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == true)
         {
             Score.cash += 10;
@@ -176,6 +187,7 @@ public class PlanksForPoarch : MonoBehaviour
     } IEnumerator ShowMessage(string message, float delay)
     {
         // Shows the popup for delay seconds, then loads build index 2.
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

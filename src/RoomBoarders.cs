@@ -20,6 +20,8 @@ public class RoomBoarders : MonoBehaviour
     public int Roomsize1, Roomsize2, square1, square2, Result;
     int a1, a2, a3, a4, Skaitlis;
     bool rightA1, rightA2, rightA3, rightA4;
+    // Set once the verdict or the timeout shows, so that the task ends only once.
+    bool ended;
 
     public void Start()
     {
@@ -48,7 +50,7 @@ public class RoomBoarders : MonoBehaviour
     void Update()
     {
         // When the shared timer reads exactly zero, the timeout message ends the task.
-        if (Timer.timeValue == 0.0f)
+        if (Timer.timeValue == 0.0f && !ended)
             StartCoroutine(ShowMessage("You ran out of time!", 2));
     }
     /// <summary>
@@ -76,17 +78,17 @@ public class RoomBoarders : MonoBehaviour
                 Generator.Add(Skaitlis);
             }
         }
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a1 = Result + Generator[Skaitlis];
         // Removing the picked offset keeps the three wrong options distinct.
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a2 = Result + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a3 = Result + Generator[Skaitlis];
         Generator.RemoveAt(Skaitlis);
-        Skaitlis = Random.Range(0, Generator.Count - 1);
+        Skaitlis = Random.Range(0, Generator.Count);
         a4 = Result + Generator[Skaitlis];
         // A value in 1..4 always matches a case, which guarantees a single correct button.
         Skaitlis = Random.Range(1, 5);
@@ -123,6 +125,8 @@ public class RoomBoarders : MonoBehaviour
     public void pButton1()
     {
         Debug.Log("Pressed Button1");
+        if (ended)
+            return;
         if (rightA1 == false)
         {
             Score.cash -= 10.0f;
@@ -140,6 +144,8 @@ public class RoomBoarders : MonoBehaviour
     public void pButton2()
     {
         Debug.Log("Pressed Button2");
+        if (ended)
+            return;
         if (rightA2 == false)
         {
             Score.cash -= 10.0f;
@@ -155,6 +161,8 @@ public class RoomBoarders : MonoBehaviour
     public void pButton3()
     {
         Debug.Log("Pressed Button3");
+        if (ended)
+            return;
         if (rightA3 == false)
         {
             Score.cash -= 10.0f;
@@ -170,6 +178,8 @@ public class RoomBoarders : MonoBehaviour
     public void pButton4()
     {
         Debug.Log("Pressed Button4");
+        if (ended)
+            return;
         if (rightA4 == false)
         {
             Score.cash -= 10.0f;
@@ -188,6 +198,7 @@ public class RoomBoarders : MonoBehaviour
     /// </summary>
     IEnumerator ShowMessage(string message, float delay)
     {
+        ended = true;
         popupmessage.text = message;
         popupmessage.enabled = true;
         yield return new WaitForSeconds(delay);

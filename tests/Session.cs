@@ -73,7 +73,7 @@ public abstract class Session
         MonoBehaviour task = Engine.Scripts[0];
         string[] answerFields = { "Gas", "cans", "Result", "Result", "BoxAmount", "p", "cbar", "Planks" };
         string answer = Field(task, answerFields[Scene - 3]).ToString();
-        return ButtonShowing(task is Aquarium ? answer + "m and " + Field(task, "s") + "m2" : answer);
+        return ButtonShowing(task is Aquarium ? answer + "cm and " + Field(task, "s") + "cm2" : answer);
     }
 
     static object Field(MonoBehaviour task, string name)

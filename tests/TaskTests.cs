@@ -9,7 +9,8 @@ public class TaskTests : Session
         for (int task = 3; task <= 10; task++)
         {
             Program.Open(task);
-            Do("pButton" + RightButton());
+            // Only the first press of a task counts.
+            Do("pButton" + RightButton(), "pButton" + RightButton());
             Assert.Equal("Correct!", Text("popupmessage"));
             Assert.Equal(110, Score.cash);
             Assert.Equal(task - 2, Score.score);
@@ -18,7 +19,7 @@ public class TaskTests : Session
             Assert.Equal(2, Scene);
 
             Program.Open(task);
-            Do("pButton" + (RightButton() % 4 + 1));
+            Do("pButton" + (RightButton() % 4 + 1), "pButton" + RightButton());
             Assert.Equal("Wrong!", Text("popupmessage"));
             Assert.Equal(100, Score.cash);
             Assert.Equal(task - 2, Score.score);
