@@ -18,7 +18,7 @@ public class PaintingWall : MonoBehaviour
     public GameObject Button4;
     public Text popupmessage;
     public Text tL, tW, tpait, tlitres;
-    public int TheNumber, TheNumberTwo, TheNumberThree, TheNumberFour;
+    public int WallLength, WallWidth, PaintEff, TinSize;
     public float literes;
     public int cans;
     int a1, a2, a3, a4, Skaitlis;
@@ -31,13 +31,13 @@ public class PaintingWall : MonoBehaviour
         popupmessage.enabled = false;
         // The wall sides are 1..9 m, coverage is 3..9 m2/l and the can holds 3 or 4 l, because
         // Random.Range's upper bound is exclusive.
-        TheNumber = UnityEngine.Random.Range(1, 10);
-        TheNumberTwo = UnityEngine.Random.Range(1, 10);
-        TheNumberThree = UnityEngine.Random.Range(3, 10);
-        TheNumberFour = UnityEngine.Random.Range(3, 5);
+        WallLength = UnityEngine.Random.Range(1, 10);
+        WallWidth = UnityEngine.Random.Range(1, 10);
+        PaintEff = UnityEngine.Random.Range(3, 10);
+        TinSize = UnityEngine.Random.Range(3, 5);
         // The factor 2 counts both sides of the wall. The division keeps the fraction, so 5*7*2/4 =
         // 70/4 gives 17.5.
-        literes = TheNumber * TheNumberTwo * 2 / (float)TheNumberThree;
+        literes = WallLength * WallWidth * 2 / (float)PaintEff;
         // This rounds litres up to a whole number whenever literes has a fractional part.
         if ((float)literes > (int)literes)
         {
@@ -45,18 +45,18 @@ public class PaintingWall : MonoBehaviour
         }
         // Cans are rounded up. With 17 l and 4 l cans, 17/4f = 4.25 exceeds the integer quotient
         // 4, so cans becomes 5. With 16 l the result stays at 4.
-        if ((float)literes/TheNumberFour > (int)literes/TheNumberFour)
+        if ((float)literes/TinSize > (int)literes/TinSize)
         {
-            cans = (int)literes / TheNumberFour + 1;
+            cans = (int)literes / TinSize + 1;
         }
         else
         {
-            cans = (int)literes / TheNumberFour;
+            cans = (int)literes / TinSize;
         }
-        tL.text = TheNumber.ToString() + "m";
-        tW.text = TheNumberTwo.ToString() + "m";
-        tpait.text = TheNumberThree.ToString() + "m2/l";
-        tlitres.text = TheNumberFour.ToString() + "l";
+        tL.text = WallLength.ToString() + "m";
+        tW.text = WallWidth.ToString() + "m";
+        tpait.text = PaintEff.ToString() + "m2/l";
+        tlitres.text = TinSize.ToString() + "l";
         // The answers must be generated after cans is final, because every option is derived from
         // it.
         GenerateWrongAnswers();
@@ -75,8 +75,8 @@ public class PaintingWall : MonoBehaviour
     public void ShowAnswer()
     {
         Text TextUI = TextBox.GetComponent<Text>();
-        TextUI.text = TextUI.text + "\n (" + TheNumber.ToString() + " * " + TheNumberTwo.ToString() + " * 2 ) / " + TheNumberThree.ToString()
-            + " = " + literes.ToString() + "\n" + literes.ToString() + " / " + TheNumberFour.ToString() + " = " + cans.ToString();
+        TextUI.text = TextUI.text + "\n (" + WallLength.ToString() + " * " + WallWidth.ToString() + " * 2 ) / " + PaintEff.ToString()
+            + " = " + literes.ToString() + "\n" + literes.ToString() + " / " + TinSize.ToString() + " = " + cans.ToString();
     }
     
     /// <summary>
