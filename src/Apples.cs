@@ -41,7 +41,7 @@ public class Apples : MonoBehaviour
         // With 70 apples and 15 per box, this gives 4. Since 4 < 70/15 ≈ 4.67 it is rounded up to
         // 5. With 60 apples the result stays at 4.
         BoxAmount = Apple / Applesinbox;
-        if (BoxAmount < (float)Apple/(float)Applesinbox)
+        if (BoxAmount < (float)Apple/Applesinbox)
         {
             BoxAmount = Apple / Applesinbox + 1;
         }

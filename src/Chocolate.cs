@@ -39,7 +39,7 @@ public class Chocolate : MonoBehaviour
         // remainder. Example: a = 2 and choc = 30 give s = 244 and 244 / 30 = 8. Since 8.13 > 8,
         // cbar becomes 9.
         cbar = s / choc;
-        if (cbar < (float)s / (float)choc)
+        if (cbar < (float)s / choc)
         {
             cbar++;
         }

@@ -46,7 +46,7 @@ public class LawnMowing : MonoBehaviour
         // This rounds the canister count up. For 7 l in 3 l cans, Gas starts at 2; since 2 < 7/3 ≈
         // 2.33 it becomes 3. For 6 l in 3 l cans it stays at 2.
         Gas = (int)Result / GasCanisterSize;
-        if ((float)Gas < (float)Result / (float)GasCanisterSize)
+        if (Gas < Result / GasCanisterSize)
             Gas++;
         tFuelE.text = GasEff.ToString() + "m2/l";
         tLenght.text = LawnSize1.ToString() + "m";

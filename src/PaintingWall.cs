@@ -39,13 +39,13 @@ public class PaintingWall : MonoBehaviour
         // 70/4 gives 17.5.
         literes = WallLength * WallWidth * 2 / (float)PaintEff;
         // This rounds litres up to a whole number whenever literes has a fractional part.
-        if ((float)literes > (int)literes)
+        if (literes > (int)literes)
         {
             literes = (int)literes + 1;
         }
         // Cans are rounded up. With 17 l and 4 l cans, 17/4f = 4.25 exceeds the integer quotient
         // 4, so cans becomes 5. With 16 l the result stays at 4.
-        if ((float)literes/TinSize > (int)literes/TinSize)
+        if (literes/TinSize > (int)literes/TinSize)
         {
             cans = (int)literes / TinSize + 1;
         }
